@@ -36,8 +36,13 @@ namespace TicketID_176186.Tests
                     new WebClient().DownloadString(Url);
                     return;
                 }
-                catch (WebException) when (i < 120)
+                catch (WebException)
                 {
+                    if (i == 120)
+                    {
+                        this.Dispose();
+                        throw;
+                    }
                     Thread.Sleep(1000);
                 }
             }
